@@ -124,6 +124,7 @@ public class ArchiviementControl : MonoBehaviour {
 	{
 
 		Sprite tmpSprite = null;
+		slideArchiviementPosition=0;
 		for (int i = 0; i < _archiviements.Length; i++) {
 
 
@@ -163,6 +164,8 @@ public class ArchiviementControl : MonoBehaviour {
 
 		// Reset so the scroll logic starts from the first trophy again after a redraw.
 		slideArchiviementPosition=0;
+		scroll.value =1f;
+		_lastScrollValue =scroll.value;
 
 	}
 
@@ -298,8 +301,12 @@ public class ArchiviementControl : MonoBehaviour {
 			{
 				GameObject.Find(GameConstants.OBJ_GOOGLE_REWARD_ADS).GetComponent<GVideoRewardBased>().resetVideoAds();
 				// Set to 1 rather than 0 because the game over that triggered the ad counts toward
-				// the next round.
+				// the next round, so the lives restart one short.
 				adsGameOver =1;
+				numberLives = MAX_ADS_GAMEOVER;
+				isAdsView=false;
+				GameObject.Find (GameConstants.OBJ_BTNRETRY).transform.localScale =new Vector3(1,1,1);
+				GameObject.Find(GameConstants.BTN_VIDEOREWARD).transform.localScale =new Vector3(0,0,0);
 			}
 		}
 

@@ -40,6 +40,20 @@ public abstract class SceneTest : IDisposable {
 		return GameObject.Find(name).transform.localScale.x;
 	}
 
+	protected static string text(string name)
+	{
+		return find<UnityEngine.UI.Text>(name).text;
+	}
+
+	// Writes a save file in which only this trophy is unlocked.
+	protected static void saveTrophy(int trophy)
+	{
+		SaveAndLoadStatusController status = new SaveAndLoadStatusController();
+		status.trofeiStatus = new bool[15];
+		status.trofeiStatus[trophy] = true;
+		status.saveDataInfo();
+	}
+
 	protected static bool[] saved()
 	{
 		SaveAndLoadStatusController status = new SaveAndLoadStatusController();
