@@ -35,10 +35,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public class Behaviour : Component {
-	}
-
-	public class MonoBehaviour : Behaviour {
+	public class MonoBehaviour : Component {
 		internal bool started;
 
 		// Calls a method of the script by name, private ones included, as the engine does.
@@ -210,7 +207,7 @@ namespace UnityEngine {
 		public float length;
 	}
 
-	public class AudioSource : Behaviour {
+	public class AudioSource : Component {
 		public float volume = 1;
 		public AudioClip clip;
 		private float endTime;
