@@ -397,7 +397,7 @@ public class ArchiviementControl : MonoBehaviour {
 		{
 			setArchiviement(13);
 		}
-		if(numberGameOver==0 && actualLevel == 15)
+		if(numberGameOver==0 && actualLevel == 14)
 		{
 			setArchiviement(14);
 		}
