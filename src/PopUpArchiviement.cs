@@ -31,6 +31,7 @@ public class PopUpArchiviement : MonoBehaviour {
 	public void showTrophie(string messageDescr)
 	{
 		isToShow = true;
+		_timeToShow=0;
 		txtDescription.text = messageDescr;
 		imgTrophie.GetComponent<Image>().sprite=sprites[0];
 	}
@@ -38,6 +39,7 @@ public class PopUpArchiviement : MonoBehaviour {
 	public void showTrophieWarning(string messageDescr)
 	{
 		isToShow = true;
+		_timeToShow=0;
 		txtDescription.text = messageDescr;
 		imgTrophie.GetComponent<Image>().sprite=sprites[1];
 	}
