@@ -89,6 +89,8 @@ public class TPause : MonoBehaviour {
 						else
 							colorRedPingPong =false;
 					}
+
+					imgPause.color = new Color(redColor/255f,greenColor/255f,blueColor/255f,1);
 		}
 
 		if(disactivatePauseScreen)
@@ -96,6 +98,7 @@ public class TPause : MonoBehaviour {
 			if(rotationAngleZ >0)
 				rotationAngleZ-=20;
 				
+			transform.rotation = Quaternion.Euler(0,0,rotationAngleZ);
 			
 			if(scaleImage>0)
 				scaleImage-= 0.05f;
@@ -108,7 +111,7 @@ public class TPause : MonoBehaviour {
 				blueColor=255;
 				greenColor =255;
 				redColor =255;
-				imgPause.color = new Color(redColor,greenColor,blueColor,1);
+				imgPause.color = new Color(redColor/255f,greenColor/255f,blueColor/255f,1);
 			}
 			
 			transform.localScale = new Vector3(scaleImage,scaleImage,scaleImage);
