@@ -114,11 +114,6 @@ public static class Host {
 				field.SetValue(component, Convert.ChangeType(words[3], field.FieldType, CultureInfo.InvariantCulture));
 				return null;
 			}
-			if (words[0] == "set" && type.GetProperty(words[2]) != null) {
-				PropertyInfo property = type.GetProperty(words[2]);
-				property.SetValue(component, Convert.ChangeType(words[3], property.PropertyType, CultureInfo.InvariantCulture));
-				return null;
-			}
 			if (words[0] == "call" && type.GetMethod(words[2]) != null) {
 				type.GetMethod(words[2]).Invoke(component, words.Length > 3 ? new object[] { int.Parse(words[3]) } : null);
 				return null;
